@@ -1,0 +1,119 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+using Interfaces;
+using FactoryBO;
+
+namespace AccoutingApplication
+{
+    public class _Default : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+        protected Label txtId;
+        protected TextBox TextBox1;
+        protected Label txtfrom;
+        protected TextBox TextBox2;
+        protected Label txtdt;
+        protected TextBox TextBox3;
+        protected Label txtActive;
+        protected TextBox TextBox4;
+        protected GridView GridView1;
+        protected Button SaveBtn;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+            // Binding only on the first request keeps the grid's row state across postbacks, which
+            // the select and delete handlers read by index.
+            if(!this.Page.IsPostBack)
+            {
+                LoadGrid();
+            }
+            // If the user cancels the confirm dialog, the script returns false and the postback
+            // that runs SaveBtn_Click is not sent.
+            SaveBtn.Attributes.Add("onclick", "return confirm('Are you sure to proceed');");
+            
+        }
+        protected void SaveBtn_Click(object sender, EventArgs e)
+        {
+            ClsFactoryBo ObjFactory = new FactoryBO.ClsFactoryBo();
+            IAccounting bo = ObjFactory.CreateAccounting();
+            
+            try
+            {
+                
+
+                // An empty Id leaves bo.Id unset, so Save receives a record with no Id.
+                if (txtId.Text.Length != 0)
+                {
+                    bo.Id = Convert.ToInt32(txtId.Text);
+                }
+                // These conversions throw on empty or unparsable text before Save runs, and the
+                // catch below rethrows the exception.
+                bo.Fromdate = Convert.ToDateTime(txtfrom.Text);
+                bo.ToDate = Convert.ToDateTime(txtdt.Text);
+                bo.Active = Convert.ToBoolean(txtActive.Text);
+                
+                
+                
+                bo.Save();
+                // Clearing the Id here means the next Save no longer carries the Id of the record
+                // just saved.
+                txtfrom.Text = "";
+                txtdt.Text = "";
+                txtActive.Text = "";
+                txtId.Text = "";
+                LoadGrid(); 
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+        protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            GridViewRow row = GridView1.SelectedRow;
+            ClsFactoryBo ObjFactory = new FactoryBO.ClsFactoryBo();
+            IAccounting objBo = ObjFactory.CreateAccounting();
+            
+            // The Id is read from the third cell, so this depends on the grid's column order.
+            objBo.Id = Convert.ToInt32(row.Cells[2].Text);
+            objBo.Load();
+            
+            txtId.Text = objBo.Id.ToString();
+            txtfrom.Text = objBo.Fromdate.ToString();
+            txtdt.Text = objBo.ToDate.ToString();
+            txtActive.Text = objBo.Active.ToString();
+            
+
+        }
+        protected void GridView1_RowDeleting(object sender, GridViewDeleteEventArgs e)
+        {
+            GridViewRow row = GridView1.Rows[e.RowIndex];
+            ClsFactoryBo ObjFactory = new FactoryBO.ClsFactoryBo();
+            IAccounting objBo = ObjFactory.CreateAccounting();
+            
+            objBo.Id = Convert.ToInt32(row.Cells[2].Text);
+            objBo.Delete();
+            // Clearing the fields stops a later Save from sending the deleted record's Id.
+            txtId.Text = "";
+            txtfrom.Text = "";
+            txtdt.Text = "";
+            txtActive.Text = "";
+            LoadGrid();
+         }
+        public void LoadGrid()
+        {
+            ClsFactoryBo fact = new ClsFactoryBo();
+            IAccounting BO = fact.CreateAccounting();
+            SqlDataReader acDr = BO.getData();
+            GridView1.DataSource = BO.getData();
+            GridView1.DataBind();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Interfaces;
+
+namespace FactoryDal
+{
+    public class ClsFactoryDal
+    {
+        /// <summary>
+        /// Each call returns a new ClsPropertyDal instance; nothing is cached or shared.
+        /// </summary>
+        public IDAL CreateDalObject()
+        {
+            return new PropertyDal.ClsPropertyDal();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace FactoryJournal
+{
+    /// <summary>
+    /// Factory returning fresh objects through finance interfaces, so callers never reference the
+    /// concrete Journals types.
+    /// </summary>
+    public class FJournal
+    {
+        /// <summary>
+        /// Each call creates a new instance; nothing is cached or shared between callers.
+        /// </summary>
+        public InterFaceFinance.IJournal Journal()
+        {
+            Journals.clsJournal Journal = new Journals.clsJournal();
+
+            return Journal;
+        }
+
+        public InterFaceFinance.ITransaction Transaction()
+        {
+            Journals.clsTransaction Transaction = new Journals.clsTransaction();
+
+            return Transaction;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Data.SqlClient;
+using Intproduct;
+
+namespace ProductDal
+{
+    public class MSTDAL : IDal
+    {
+
+    string MyConnection = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|MasterProduct.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+
+        public void Add(IProduct objProduct)
+        {
+            //Create instance of database
+            Microsoft.Practices.EnterpriseLibrary.Data.Database DB
+                 = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase("MyConnection");
+
+            
+            // Values bind to the procedure's parameters by position, so description must stay
+            // before unit cost.
+            DB.ExecuteNonQuery("Usp_Insertmst", objProduct.ProductDescription, objProduct.UnitCost);
+        }
+
+        public System.Data.SqlClient.SqlDataReader getData()
+        {
+            SqlDataReader sr;
+            SqlConnection cn = new SqlConnection(MyConnection);
+            cn.Open();
+            SqlCommand sc = new SqlCommand("Usp_mstgetData", cn);
+            // The connection stays open for the returned reader and is not closed here, so the
+            // caller must close both when done.
+            sr = sc.ExecuteReader();
+            return sr;
+        }
+    }
+}
