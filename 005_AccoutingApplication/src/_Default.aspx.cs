@@ -49,25 +49,25 @@ namespace AccoutingApplication
                 
 
                 // An empty Id leaves bo.Id unset, so Save receives a record with no Id.
-                if (txtId.Text.Length != 0)
+                if (TextBox1.Text.Length != 0)
                 {
-                    bo.Id = Convert.ToInt32(txtId.Text);
+                    bo.Id = Convert.ToInt32(TextBox1.Text);
                 }
                 // These conversions throw on empty or unparsable text before Save runs, and the
                 // catch below rethrows the exception.
-                bo.Fromdate = Convert.ToDateTime(txtfrom.Text);
-                bo.ToDate = Convert.ToDateTime(txtdt.Text);
-                bo.Active = Convert.ToBoolean(txtActive.Text);
+                bo.Fromdate = Convert.ToDateTime(TextBox2.Text);
+                bo.ToDate = Convert.ToDateTime(TextBox3.Text);
+                bo.Active = Convert.ToBoolean(TextBox4.Text);
                 
                 
                 
                 bo.Save();
                 // Clearing the Id here means the next Save no longer carries the Id of the record
                 // just saved.
-                txtfrom.Text = "";
-                txtdt.Text = "";
-                txtActive.Text = "";
-                txtId.Text = "";
+                TextBox2.Text = "";
+                TextBox3.Text = "";
+                TextBox4.Text = "";
+                TextBox1.Text = "";
                 LoadGrid(); 
             }
             catch (Exception ex)
@@ -85,10 +85,10 @@ namespace AccoutingApplication
             objBo.Id = Convert.ToInt32(row.Cells[2].Text);
             objBo.Load();
             
-            txtId.Text = objBo.Id.ToString();
-            txtfrom.Text = objBo.Fromdate.ToString();
-            txtdt.Text = objBo.ToDate.ToString();
-            txtActive.Text = objBo.Active.ToString();
+            TextBox1.Text = objBo.Id.ToString();
+            TextBox2.Text = objBo.Fromdate.ToString();
+            TextBox3.Text = objBo.ToDate.ToString();
+            TextBox4.Text = objBo.Active.ToString();
             
 
         }
@@ -101,10 +101,10 @@ namespace AccoutingApplication
             objBo.Id = Convert.ToInt32(row.Cells[2].Text);
             objBo.Delete();
             // Clearing the fields stops a later Save from sending the deleted record's Id.
-            txtId.Text = "";
-            txtfrom.Text = "";
-            txtdt.Text = "";
-            txtActive.Text = "";
+            TextBox1.Text = "";
+            TextBox2.Text = "";
+            TextBox3.Text = "";
+            TextBox4.Text = "";
             LoadGrid();
          }
         public void LoadGrid()

@@ -6,7 +6,7 @@ namespace ProductDal
     public class MSTDAL : IDal
     {
 
-    string MyConnection = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|MasterProduct.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+    string MyConnection = System.Configuration.ConfigurationManager.ConnectionStrings["MyConnection"].ConnectionString;
 
         public void Add(IProduct objProduct)
         {
