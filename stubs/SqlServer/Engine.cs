@@ -2,7 +2,6 @@
 // tables live in SQLite and whose stored procedures are kept as their parameter names and body.
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 

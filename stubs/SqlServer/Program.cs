@@ -213,20 +213,20 @@ namespace SqlServerStandIn
             if (call.Success)
             {
                 Call(call.Groups[1].Value, new List<KeyValuePair<string, object>>(), More);
+                Done(DoneToken, 0, 0);
+                return;
             }
-            else
+            try
             {
-                try
-                {
-                    int affected;
-                    Results(engine.Execute(text, new Dictionary<string, object>(), out affected), affected, DoneToken);
-                }
-                catch (SqliteException e)
-                {
-                    Error(50000, 16, e.Message, "");
-                }
+                int affected;
+                Results(engine.Execute(text, new Dictionary<string, object>(), out affected), affected, DoneToken);
+                Done(DoneToken, 0, 0);
             }
-            Done(DoneToken, 0, 0);
+            catch (SqliteException e)
+            {
+                Error(50000, 16, e.Message, "");
+                Done(DoneToken, Failed, 0);
+            }
         }
 
         void DoRpc()
