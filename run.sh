@@ -53,7 +53,7 @@ case "${1:-}" in
         build
         trap stop EXIT
         start
-        mono tests/bin/PageTests.exe "$WEB"
+        mono tests/bin/PageTests.exe "$WEB" $SQL_PORT
         ;;
     *) echo "usage: bash run.sh build|start|stop|test" >&2; exit 2 ;;
 esac

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Web;
 
@@ -7,14 +8,17 @@ namespace PageTests
 {
     /// <summary>
     /// Each test goes through the pages as the host serves them. Run: mono PageTests.exe http://host:port
+    /// SQLPORT, on the machine of the host and of the database server listening on SQLPORT.
     /// </summary>
     public static class Tests
     {
         static string web;
+        static int sqlPort;
 
         public static int Main(string[] args)
         {
             web = args[0].TrimEnd('/');
+            sqlPort = int.Parse(args[1]);
             int passed = 0, failed = 0;
             foreach (MethodInfo test in typeof(Tests).GetMethods(BindingFlags.Public | BindingFlags.Static))
             {
@@ -72,10 +76,12 @@ namespace PageTests
         public static void FinanceProjectListsProductsWithTheirUnitCost()
         {
             WebForm page = WebForm.Open(web + "/FinanceProject/");
+            int connections = Connections();
             page = page.Post("txtproduct", "Pencil", "txtunit", "2.5", "BtnAdd", "Add");
             page = page.Post("txtproduct", "Paper", "txtunit", "12", "BtnAdd", "Add");
             Check(Find(page.Rows(), 1, "Pencil", "2.5") >= 0 && Find(page.Rows(), 1, "Paper", "12") >= 0, "both products with their cost");
             Check(page.Value("txtproduct") == "" && page.Value("txtunit") == "", "the form is cleared");
+            Check(Connections() <= connections, "no database connection is held after the requests");
         }
 
         public static void FinanceProjectAddsNothingForAUnitCostThatIsNoNumber()
@@ -110,13 +116,14 @@ namespace PageTests
 
         /// <summary>
         /// Two records added with the Id box empty are listed; the first one selected fills the form;
-        /// saved changed with its Id, it is updated and no row is added; deleted, it is gone.
+        /// saved changed with its Id, it is updated and no row is added; deleted, it is gone. Each request
+        /// hands its database connection back, so the host holds no more of them than after the first.
         /// </summary>
         static void Records(string app, string button, string buttonText, string idBox, string[] boxes,
             string[] first, string[] second, string[] changed)
         {
             WebForm page = WebForm.Open(web + "/" + app + "/");
-            int count = page.Rows().Count;
+            int count = page.Rows().Count, connections = Connections();
             page = page.Post(Fields(idBox, "", button, buttonText, boxes, first));
             page = page.Post(Fields(idBox, "", button, buttonText, boxes, second));
             int row = Find(page.Rows(), 3, first);
@@ -137,6 +144,19 @@ namespace PageTests
 
             page = page.GridCommand("Delete", row);
             Check(Find(page.Rows(), 2, id) < 0 && Find(page.Rows(), 3, second) >= 0, "the deleted row is gone, the other stays");
+            Check(Connections() <= connections, "no database connection is held after the requests");
+        }
+
+        // The connections open to the database server's port on this machine, seen from its side.
+        static int Connections()
+        {
+            int count = 0;
+            foreach (string line in File.ReadAllLines("/proc/net/tcp"))
+            {
+                string[] fields = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                count += fields[1].EndsWith(":" + sqlPort.ToString("X4")) && fields[3] == "01" ? 1 : 0;
+            }
+            return count;
         }
 
         static string[] Fields(string idBox, string id, string button, string buttonText, string[] boxes, string[] values)

@@ -49,11 +49,17 @@ namespace AccountDAL
             SqlDataReader dr = (SqlDataReader)db.ExecuteReader("Usp_getDataById", objAccount.Id);
 
             // When no row matches the Id, objAccount keeps its current values.
-            if (dr.Read())
-            { 
-                // Convert.ToInt16 throws OverflowException for ids above 32767.
-                objAccount.Id = Convert.ToInt16(dr[0]); 
-                objAccount.AccountType = dr[1].ToString();
+            try
+            {
+                if (dr.Read())
+                { 
+                    objAccount.Id = Convert.ToInt32(dr[0]); 
+                    objAccount.AccountType = dr[1].ToString();
+                }
+            }
+            finally
+            {
+                dr.Close();
             }
         }
 

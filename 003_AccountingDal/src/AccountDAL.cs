@@ -61,15 +61,22 @@ namespace AccountingDal
 
                  objAccounting.Id);
 
-            if (sqlData.Read())
+            try
             {
+                if (sqlData.Read())
+                {
 
-                // Columns are read by position, so Usp_getDataById must return Id, from date, to
-                // date and active in that order.
-                objAccounting.Id = Convert.ToInt16(sqlData[0]);
-                objAccounting.Fromdate = Convert.ToDateTime(sqlData[1]);
-                objAccounting.ToDate = Convert.ToDateTime(sqlData[2]);
-                objAccounting.Active = Convert.ToBoolean(sqlData[3]);
+                    // Columns are read by position, so Usp_getDataById must return Id, from date,
+                    // to date and active in that order.
+                    objAccounting.Id = Convert.ToInt32(sqlData[0]);
+                    objAccounting.Fromdate = Convert.ToDateTime(sqlData[1]);
+                    objAccounting.ToDate = Convert.ToDateTime(sqlData[2]);
+                    objAccounting.Active = Convert.ToBoolean(sqlData[3]);
+                }
+            }
+            finally
+            {
+                sqlData.Close();
             }
         }
 

@@ -75,6 +75,7 @@ namespace AccountType
             System.Data.SqlClient.SqlDataReader objSqldr = iobj.getData();
             GridView1.DataSource = objSqldr;
             GridView1.DataBind();
+            objSqldr.Close();
         }
         protected void GridView1_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {

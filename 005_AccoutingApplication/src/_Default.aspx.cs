@@ -112,8 +112,9 @@ namespace AccoutingApplication
             ClsFactoryBo fact = new ClsFactoryBo();
             IAccounting BO = fact.CreateAccounting();
             SqlDataReader acDr = BO.getData();
-            GridView1.DataSource = BO.getData();
+            GridView1.DataSource = acDr;
             GridView1.DataBind();
+            acDr.Close();
         }
     }
 }

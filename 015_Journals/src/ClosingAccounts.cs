@@ -66,8 +66,7 @@ namespace Journals
             // closed.
             foreach (DataRow row in dstemp.Tables["financialYear"].Rows)
             {
-                // Convert.ToInt16 throws OverflowException for ids above 32767.
-                MaxYearID = Convert.ToInt16(row["year_id"]);
+                MaxYearID = Convert.ToInt32(row["year_id"]);
             }
             i = (int)iJournalDB.UpdateFinancialYear(MaxYearID,this);
             // The second update with id 0 runs only if the first changed something; a zero from

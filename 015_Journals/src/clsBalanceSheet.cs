@@ -43,7 +43,7 @@ namespace Journals
 
         /// <summary>
         /// Same as the profit-and-loss total but over balance-sheet accounts: one-item list holding
-        /// the absolute difference of the sides. Example: debit 1500, credit 1200 gives [300].
+        /// credit less debit. Example: debit 1500, credit 1200 gives [-300].
         /// </summary>
         public ArrayList getBalanceSheet(int CompanyId)
         {
@@ -59,17 +59,17 @@ namespace Journals
                 ArrayList alstDebit = new ArrayList();
                 ArrayList alstCredit = new ArrayList();
 
-                alstDebit = getDebitSide(Convert.ToInt16(row["id"]),CompanyId);
-                alstCredit = getCreditSide(Convert.ToInt16(row["id"]),CompanyId);
+                alstDebit = getDebitSide(Convert.ToInt32(row["id"]),CompanyId);
+                alstCredit = getCreditSide(Convert.ToInt32(row["id"]),CompanyId);
                 DebitSide = DebitSide + Convert.ToDouble(alstDebit[0]);
                 CreditSide = CreditSide + Convert.ToDouble(alstCredit[0]);
             }
 
-            // Only the size of the difference is kept, not which side is larger.
+            // A larger debit side comes back negative.
             if (DebitSide > CreditSide)
             {
                 balance = 0;
-                balance = DebitSide - CreditSide;
+                balance = CreditSide - DebitSide;
             }
             if (DebitSide < CreditSide)
             {

@@ -102,8 +102,8 @@ namespace Journals
             
             if (Ds.Tables[0].Rows.Count != 0)
             {
-                // Convert.ToInt16 throws on an id above 32767 or on a non-numeric value.
-                Ds1 = (System.Data.DataSet)iJournalDB.EditChartofAccount(0, (short)System.Convert.ToInt16(Ds.Tables[0].Rows[0]["id"].ToString()), CompanyId);
+                // Convert.ToInt32 throws on a non-numeric value.
+                Ds1 = (System.Data.DataSet)iJournalDB.EditChartofAccount(0, System.Convert.ToInt32(Ds.Tables[0].Rows[0]["id"].ToString()), CompanyId);
                 if (Ds1.Tables[0].Rows.Count == 0)
                 {
                     return true;

@@ -2,6 +2,7 @@ using System;
 using InterFaceFinance;
 using FactoryJournalDB;
 using System.Data;
+using System.Transactions;
 
 
 namespace Journals
@@ -129,13 +130,18 @@ namespace Journals
             {
                 JournalValidation();
                 // The header is inserted first because every line needs the journal id it returns;
-                // if a line insert then throws, the header and earlier lines stay written.
-                intJournalId = iJournalDB.InsertJournals(this);
-                // Lines are persisted in the order they were added.
-                foreach (clsTransaction Tran in objTransactions)
+                // if a line insert then throws, the scope is never completed, so nothing stays
+                // written.
+                using (TransactionScope scope = new TransactionScope())
                 {
-                    Tran.Update(intJournalId);
-                } 
+                    intJournalId = iJournalDB.InsertJournals(this);
+                    // Lines are persisted in the order they were added.
+                    foreach (clsTransaction Tran in objTransactions)
+                    {
+                        Tran.Update(intJournalId);
+                    }
+                    scope.Complete();
+                }
             }
             else
             {
@@ -194,8 +200,8 @@ namespace Journals
             }
             iJournalDB = objFJournalDB.JournalDB();
             
-            // The year key passed to LoadFinancialYear is fixed here, not taken from JournalDate.
-            Financialyear = "2009";
+            // The financial year is looked up by JournalDate, in the form ClosingAccounts passes.
+            Financialyear = Convert.ToString(JournalDate);
             dsFinancialYear = (DataSet)iJournalDB.LoadFinancialYear(Financialyear,CompanyID);
             // When no financial-year row comes back, the active flag and date range are not
             // checked and validation carries on.

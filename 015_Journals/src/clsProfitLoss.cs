@@ -43,7 +43,8 @@ namespace Journals
 
         /// <summary>
         /// Sums debit and credit balances over the profit-and-loss accounts and returns a one-item
-        /// list with their absolute difference. Example: debit 800, credit 1000 gives [200].
+        /// list with credit less debit: a profit is positive, a loss negative. Example: debit 800,
+        /// credit 1000 gives [200]; debit 1000, credit 800 gives [-200].
         /// </summary>
         public ArrayList getProfitLoss(int CompanyId)
         {
@@ -59,17 +60,17 @@ namespace Journals
                 ArrayList alstDebit = new ArrayList();
                 ArrayList alstCredit = new ArrayList();
 
-                alstDebit=getDebitSide(Convert.ToInt16(row["id"]),CompanyId);
-                alstCredit=getCreditSide(Convert.ToInt16(row["id"]),CompanyId);
+                alstDebit=getDebitSide(Convert.ToInt32(row["id"]),CompanyId);
+                alstCredit=getCreditSide(Convert.ToInt32(row["id"]),CompanyId);
                 DebitSide = DebitSide + Convert.ToDouble(alstDebit[0]);
                 CreditSide = CreditSide + Convert.ToDouble(alstCredit[0]);                
             }
 
-            // The side is lost: a net debit of 200 and a net credit of 200 both return 200.
+            // A net debit (a loss) comes back negative.
             if (DebitSide > CreditSide)
             {
                 balance = 0;
-                balance = DebitSide-CreditSide;                
+                balance = CreditSide-DebitSide;                
             }
             if (DebitSide < CreditSide)
             {

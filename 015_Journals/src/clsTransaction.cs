@@ -16,10 +16,10 @@ namespace Journals
         private int _intChartofAccount;
         private IJournalDB iJournalDB;
         /// <summary>
-        /// A separate list from the one owned by clsJournal, so RemoveTransactionList does not
-        /// touch the journal's lines.
+        /// The lines of the journal this line was added to (clsTransactions.AddTransaction sets it),
+        /// so RemoveTransactionList removes from them.
         /// </summary>
-        clsTransactions objTransactions = new clsTransactions();
+        internal clsTransactions objTransactions = new clsTransactions();
         FJournalDB objFJournalDB = new FJournalDB();
         #endregion
 
@@ -79,17 +79,16 @@ namespace Journals
         {
             
             {
-                // These checks format int and double values, which never give an empty string, so
-                // none of them throws.
-                if (ChartofAccount.ToString() == "")
+                // An account or amount of 0 was never entered; the side is 1 (debit) or 0 (credit).
+                if (ChartofAccount == 0)
                 {
                     throw new Exception("Enter the ChartofAccount");
                 }
-                if (DebitCredit.ToString() == "")
+                if (DebitCredit != 0 && DebitCredit != 1)
                 {
                     throw new Exception("Enter the Debit/Credit");                
                 }                
-                if (TransactionAmount.ToString() == "")
+                if (TransactionAmount == 0)
                 {
                     throw new Exception("Enter the Transaction Amount");
                 }

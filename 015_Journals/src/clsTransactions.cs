@@ -14,6 +14,7 @@ namespace Journals
             objTransaction.ChartofAccount = intChartofAccountid;
             objTransaction.DebitCredit = intDebitCredit;
             objTransaction.TransactionAmount = dblAmount;
+            objTransaction.objTransactions = this;
             List.Add(objTransaction);
         }
         /// <summary>
@@ -39,8 +40,8 @@ namespace Journals
                 }
             }
 
-            // Exact double comparison: 0.1 + 0.2 against 0.3 counts as unbalanced.
-            if (dblDebit == dblCredit)
+            // Compared as decimals (15 significant digits), so 0.1 + 0.2 against 0.3 balances.
+            if (System.Convert.ToDecimal(dblDebit) == System.Convert.ToDecimal(dblCredit))
             {
                 return true;
             }

@@ -23,7 +23,7 @@ namespace Journals
             // throws.
             foreach (DataRow row in dsCOA.Tables["ChartofAccounts"].Rows)
             {
-                debittotal += getDebitTransactionIndividual(Convert.ToInt16(row["id"]), CompanyId);
+                debittotal += getDebitTransactionIndividual(Convert.ToInt32(row["id"]), CompanyId);
             }            
             return debittotal;
         }
@@ -35,7 +35,7 @@ namespace Journals
             dsCOA = (DataSet)iJournalDB.LoadControlofAccounts(CompanyId);
             foreach (DataRow row in dsCOA.Tables["ChartofAccounts"].Rows)
             {
-                credittotal += getCreditTransactionIndividual(Convert.ToInt16(row["id"]), CompanyId);
+                credittotal += getCreditTransactionIndividual(Convert.ToInt32(row["id"]), CompanyId);
             }
             return credittotal;
         }
@@ -49,9 +49,8 @@ namespace Journals
             List<double> lstDebitCreditAmount = new List<double>();
             foreach (DataRow row in dsLCOA.Tables["ChartofAccounts"].Rows)
             {
-                // Here DebitCredit 0 is totalled as debit, the reverse of the journal entry side
-                // where 1 is debit.
-                if (Convert.ToInt16(row["DebitCredit"]) == 0)
+                // DebitCredit 1 is debit, as on the journal entry side.
+                if (Convert.ToInt16(row["DebitCredit"]) == 1)
                 {
                     total = total + Convert.ToDouble(row["Amount"]);
                 }                                              
@@ -68,8 +67,8 @@ namespace Journals
             List<double> lstDebitCreditAmount = new List<double>();
             foreach (DataRow row in dsLCOA.Tables["ChartofAccounts"].Rows)
             {
-                // Code 1 is totalled as credit here.
-                if (Convert.ToInt16(row["DebitCredit"]) == 1)
+                // Code 0 is totalled as credit here.
+                if (Convert.ToInt16(row["DebitCredit"]) == 0)
                 {
                     total = total + Convert.ToDouble(row["Amount"]);
                 }                
@@ -91,14 +90,14 @@ namespace Journals
             foreach (DataRow row in dsLCOA.Tables["ChartofAccounts"].Rows)
             {
                 ArrayList alist1 = new ArrayList();
-                alist1 = getDebitCreditBalanceIndividual(Convert.ToInt16(row["id"]), CompanyId);
+                alist1 = getDebitCreditBalanceIndividual(Convert.ToInt32(row["id"]), CompanyId);
                 total = total + Convert.ToDouble(alist1[0]);                
             }
             
             foreach (DataRow row in dsLCOA.Tables["ChartofAccounts"].Rows)
             {
                 ArrayList alist1 = new ArrayList();
-                alist1 = getDebitCreditBalanceIndividual(Convert.ToInt16(row["id"]), CompanyId);
+                alist1 = getDebitCreditBalanceIndividual(Convert.ToInt32(row["id"]), CompanyId);
                 total1 = total1 + Convert.ToDouble(alist1[1]);
             }
             alist.Add(total);
@@ -118,11 +117,11 @@ namespace Journals
             List<double> lstDebitCreditAmount = new List<double>();
             foreach (DataRow row in dsLCOA.Tables["ChartofAccounts"].Rows)
             {
-                if (Convert.ToInt16(row["DebitCredit"]) == 0)
+                if (Convert.ToInt16(row["DebitCredit"]) == 1)
                 {
                     debittotal = debittotal + Convert.ToDouble(row["Amount"]);
                 }
-                if (Convert.ToInt16(row["DebitCredit"]) == 1)
+                if (Convert.ToInt16(row["DebitCredit"]) == 0)
                 {
                     credittotal = credittotal + Convert.ToDouble(row["Amount"]);
                 }

@@ -85,10 +85,10 @@ namespace ObjectApplication
         {
             ClsfactoryBO cfact = new ClsfactoryBO();
             IObjects obj = cfact.CreateObject();
-            // This query runs on every load, and its reader is never used.
             SqlDataReader veh = obj.getData();
-            GridView1.DataSource = obj.getData();
+            GridView1.DataSource = veh;
             GridView1.DataBind();
+            veh.Close();
         }
 
         

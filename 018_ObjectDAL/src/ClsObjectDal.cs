@@ -40,14 +40,18 @@ namespace ObjectDAL
             Database objDatabase = DatabaseFactory.CreateDatabase("MyConnection");
             SqlDataReader dr = (SqlDataReader)objDatabase.ExecuteReader("Usp_getDataById", objObjects.Id);
             // When no row matches, the object keeps the values it came in with.
-            if (dr.Read())
+            try
             {
-                // A value outside the Int16 range makes Convert.ToInt16 throw an
-                // OverflowException.
-                objObjects.Id = Convert.ToInt16(dr[0]);
-                objObjects.ObjectName = dr[1].ToString();
+                if (dr.Read())
+                {
+                    objObjects.Id = Convert.ToInt32(dr[0]);
+                    objObjects.ObjectName = dr[1].ToString();
+                }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
         }
 
         #endregion

@@ -26,9 +26,8 @@ namespace ProductDal
             SqlConnection cn = new SqlConnection(MyConnection);
             cn.Open();
             SqlCommand sc = new SqlCommand("Usp_mstgetData", cn);
-            // The connection stays open for the returned reader and is not closed here, so the
-            // caller must close both when done.
-            sr = sc.ExecuteReader();
+            // The connection stays open for the returned reader; closing the reader closes it.
+            sr = sc.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
             return sr;
         }
     }

@@ -107,8 +107,9 @@ namespace Property
             FactoryBo.ClsFactory ObjFactory = new FactoryBo.ClsFactory();
             Interfaces.IProperty ObjIProperty = ObjFactory.CreateProperty();
             System.Data.SqlClient.SqlDataReader ObjSqlDataReaderSet = ObjIProperty.getData();
-            GridView1.DataSource = ObjIProperty.getData();
+            GridView1.DataSource = ObjSqlDataReaderSet;
             GridView1.DataBind();
+            ObjSqlDataReaderSet.Close();
 
         }
     }

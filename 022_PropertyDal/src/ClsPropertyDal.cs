@@ -63,13 +63,20 @@ namespace PropertyDal
 
             // If no row matches the Id, the object keeps its current values and no error is
             // raised.
-            if (objSqlDataReader.Read())
+            try
             {
-                // Columns are read by position, so the procedure must return Id, name and value in
-                // that order.
-                objProperty.Id = Convert.ToInt32(objSqlDataReader[0]);
-                objProperty.PropertyName = objSqlDataReader[1].ToString();
-                objProperty.PropertyValue = objSqlDataReader[2].ToString();
+                if (objSqlDataReader.Read())
+                {
+                    // Columns are read by position, so the procedure must return Id, name and value
+                    // in that order.
+                    objProperty.Id = Convert.ToInt32(objSqlDataReader[0]);
+                    objProperty.PropertyName = objSqlDataReader[1].ToString();
+                    objProperty.PropertyValue = objSqlDataReader[2].ToString();
+                }
+            }
+            finally
+            {
+                objSqlDataReader.Close();
             }
              
         }

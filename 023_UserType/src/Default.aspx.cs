@@ -59,8 +59,9 @@ namespace UserType
             FactoryBO.ClsfactBO BO = new FactoryBO.ClsfactBO();
             Interfaces.IUser UR = BO.CreateUserType();
             System.Data.SqlClient.SqlDataReader reader = UR.getData();
-            GridView1.DataSource = UR.getData();
+            GridView1.DataSource = reader;
             GridView1.DataBind();
+            reader.Close();
         }
         protected void GridView1_RowDeleting1(object sender, GridViewDeleteEventArgs e)
         {

@@ -37,11 +37,17 @@ namespace UserTypeDal
             SqlDataReader rd;
             rd = (SqlDataReader)database.ExecuteReader("Usp_getDataById", new object[] { objUser.Id });
             // With no matching row, objUser keeps its values.
-            if (rd.Read())
+            try
             {
-                // Convert.ToInt16 throws OverflowException for ids outside -32768..32767.
-                objUser.Id = Convert.ToInt16(rd[0]);
-                objUser.UserName = rd[1].ToString();
+                if (rd.Read())
+                {
+                    objUser.Id = Convert.ToInt32(rd[0]);
+                    objUser.UserName = rd[1].ToString();
+                }
+            }
+            finally
+            {
+                rd.Close();
             }
         }
 
