@@ -30,7 +30,7 @@ namespace SqlServerStandIn
             Console.WriteLine("SQL Server stand-in on 127.0.0.1," + args[0] + ": " + string.Join(", ", databases.Keys));
             while (true)
             {
-                // Each connection is served on its own thread: pages leave readers open.
+                // Each connection is served on its own thread: the host keeps pooled connections open side by side.
                 Thread thread = new Thread(new Session(listener.AcceptTcpClient(), databases).Run);
                 thread.IsBackground = true;
                 thread.Start();
