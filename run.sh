@@ -10,8 +10,7 @@ cd "$(dirname "$0")"
 ROOT=$PWD
 SQL_PORT=14330   # the port of every Web.config's connection string
 WEB=http://127.0.0.1:8088   # host/nginx.conf listens here and hands on to the host at 127.0.0.1:9009
-APPS="004_AccountType:AccountType 005_AccoutingApplication:AccoutingApplication 014_FinanceProject:FinanceProject
-      016_ObjectApplication:ObjectApplication 020_Property:Property 023_UserType:UserType"
+APPS="AccountType AccoutingApplication FinanceProject ObjectApplication Property UserType"
 
 build() {
     dotnet build Applications.slnx -nologo -v q
@@ -19,21 +18,21 @@ build() {
 
 start() {
     mkdir -p run
-    mono stubs/SqlServer/bin/SqlServerStandIn.exe $SQL_PORT */src/App_Data/*.sql > run/sqlserver.log 2>&1 &
+    mono stubs/SqlServer/bin/SqlServerStandIn.exe $SQL_PORT */App_Data/*.sql > run/sqlserver.log 2>&1 &
     echo $! > run/sqlserver.pid
     local apps="" app
-    for app in $APPS; do apps="$apps,/${app#*:}/:$ROOT/${app%%:*}/src"; done
+    for app in $APPS; do apps="$apps,/$app/:$ROOT/$app"; done
     fastcgi-mono-server4 /applications="${apps#,}" /socket=tcp:127.0.0.1:9009 > run/host.log 2>&1 &
     echo $! > run/host.pid
     nginx -p "$ROOT/" -c host/nginx.conf > run/nginx.log 2>&1 &
     # The first request to each application starts it and compiles its page.
     for app in $APPS; do
         for i in $(seq 120); do
-            curl -sf -o /dev/null "$WEB/${app#*:}/" && break
-            [ "$i" = 120 ] && { echo "$WEB/${app#*:}/ did not answer; see run/*.log" >&2; return 1; }
+            curl -sf -o /dev/null "$WEB/$app/" && break
+            [ "$i" = 120 ] && { echo "$WEB/$app/ did not answer; see run/*.log" >&2; return 1; }
             sleep 1
         done
-        echo "$WEB/${app#*:}/"
+        echo "$WEB/$app/"
     done
 }
 
