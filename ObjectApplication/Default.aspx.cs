@@ -85,10 +85,10 @@ namespace ObjectApplication
         {
             ClsfactoryBO cfact = new ClsfactoryBO();
             IObjects obj = cfact.CreateObject();
-            SqlDataReader veh = obj.getData();
-            GridView1.DataSource = veh;
+            SqlDataReader reader = obj.getData();
+            GridView1.DataSource = reader;
             GridView1.DataBind();
-            veh.Close();
+            reader.Close();
         }
 
         

@@ -22,8 +22,8 @@ namespace UserType
         protected void SumbitBtn_Click(object sender, EventArgs e)
         {
            
-            FactoryBO.ClsfactBO BO = new FactoryBO.ClsfactBO();
-            Interfaces.IUser Khno = BO.CreateUserType();
+            FactoryBO.ClsfactBO factory = new FactoryBO.ClsfactBO();
+            Interfaces.IUser user = factory.CreateUserType();
             try
             {
                 // An empty id box leaves Id unset, so the entry is saved as new; otherwise the
@@ -31,10 +31,10 @@ namespace UserType
                 // FormatException.
                 if (txtId.Text.Length > 0)
                 {
-                    Khno.Id = Convert.ToInt32(this.txtId.Text);
+                    user.Id = Convert.ToInt32(this.txtId.Text);
                 }
-                Khno.UserName = this.txtname.Text;
-                Khno.Sumbit();
+                user.UserName = this.txtname.Text;
+                user.Sumbit();
                 // The form is cleared before reloading so the next submit starts as a new entry.
                 txtname.Text = "";
                 txtId.Text = "";
@@ -56,23 +56,23 @@ namespace UserType
         }
         public void LoadGrid()
         {
-            FactoryBO.ClsfactBO BO = new FactoryBO.ClsfactBO();
-            Interfaces.IUser UR = BO.CreateUserType();
-            System.Data.SqlClient.SqlDataReader reader = UR.getData();
+            FactoryBO.ClsfactBO factory = new FactoryBO.ClsfactBO();
+            Interfaces.IUser user = factory.CreateUserType();
+            System.Data.SqlClient.SqlDataReader reader = user.getData();
             GridView1.DataSource = reader;
             GridView1.DataBind();
             reader.Close();
         }
         protected void GridView1_RowDeleting1(object sender, GridViewDeleteEventArgs e)
         {
-            GridViewRow Do = GridView1.Rows[e.RowIndex];
+            GridViewRow row = GridView1.Rows[e.RowIndex];
 
-            FactoryBO.ClsfactBO BO = new FactoryBO.ClsfactBO();
-            Interfaces.IUser Do2 = BO.CreateUserType();
+            FactoryBO.ClsfactBO factory = new FactoryBO.ClsfactBO();
+            Interfaces.IUser user = factory.CreateUserType();
             // The id is read from the text of the third cell, so the grid's column order must keep
             // the id there.
-            Do2.Id = Convert.ToInt32(Do.Cells[2].Text);
-            Do2.Delete();
+            user.Id = Convert.ToInt32(row.Cells[2].Text);
+            user.Delete();
             this.txtId.Text = "";
             this.txtname.Text = "";
             LoadGrid();
@@ -80,15 +80,15 @@ namespace UserType
         }
         protected void GridView1_SelectedIndexChanged1(object sender, EventArgs e)
         {
-            GridViewRow Do = GridView1.SelectedRow;
+            GridViewRow row = GridView1.SelectedRow;
 
-            FactoryBO.ClsfactBO BO = new FactoryBO.ClsfactBO();
-            Interfaces.IUser Do2 = BO.CreateUserType();
-            Do2.Id = Convert.ToInt32(Do.Cells[2].Text);
-            Do2.Load();
+            FactoryBO.ClsfactBO factory = new FactoryBO.ClsfactBO();
+            Interfaces.IUser user = factory.CreateUserType();
+            user.Id = Convert.ToInt32(row.Cells[2].Text);
+            user.Load();
             // Filling txtId makes the next submit update this entry instead of adding one.
-            txtId.Text = Do2.Id.ToString();
-            txtname.Text = Do2.UserName;
+            txtId.Text = user.Id.ToString();
+            txtname.Text = user.UserName;
         }
     }
 }

@@ -27,9 +27,9 @@ namespace AccountBO
         /// </summary>
         public void Submit()
         {
-            ClsfactoryDal obCls = new ClsfactoryDal();
-            IDAL obIbal = obCls.CreateDalObject();
-            obIbal.Submit(this);
+            ClsfactoryDal factory = new ClsfactoryDal();
+            IDAL dalObj = factory.CreateDalObject();
+            dalObj.Submit(this);
         }
 
         /// <summary>
@@ -38,9 +38,9 @@ namespace AccountBO
         /// </summary>
         public SqlDataReader getData()
         {
-            ClsfactoryDal obCls = new ClsfactoryDal();
-            IDAL obIbal = obCls.CreateDalObject();
-            return obIbal.getData();
+            ClsfactoryDal factory = new ClsfactoryDal();
+            IDAL dalObj = factory.CreateDalObject();
+            return dalObj.getData();
         }
         public int Id
         {
@@ -56,16 +56,16 @@ namespace AccountBO
 
         public void Load()
         {
-            ClsfactoryDal obCls = new ClsfactoryDal();
-            IDAL obIbal = obCls.CreateDalObject();
-            obIbal.Load(this);
+            ClsfactoryDal factory = new ClsfactoryDal();
+            IDAL dalObj = factory.CreateDalObject();
+            dalObj.Load(this);
         }
 
         public void Delete()
         {
-            ClsfactoryDal oncls = new ClsfactoryDal();
-            IDAL objIbal = oncls.CreateDalObject();
-            objIbal.Delete(this);
+            ClsfactoryDal factory = new ClsfactoryDal();
+            IDAL dalObj = factory.CreateDalObject();
+            dalObj.Delete(this);
         }
     }
 }

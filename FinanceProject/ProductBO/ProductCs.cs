@@ -25,16 +25,16 @@ namespace ProductBO
         public void Add()
         {
             FactoryDal factoryDal = new FactoryDal(); 
-            Intproduct.IDal proCs = factoryDal.CreateDalObject();
+            Intproduct.IDal objDal = factoryDal.CreateDalObject();
             // Passes this object, so the data layer reads the current description and cost.
-            proCs.Add(this);
+            objDal.Add(this);
         }
         public SqlDataReader getData()
         {
             FactoryDal factoryDal = new FactoryDal();
-            Intproduct.IDal proCs = factoryDal.CreateDalObject();
+            Intproduct.IDal objDal = factoryDal.CreateDalObject();
             // The caller owns the returned reader and must close it.
-            return proCs.getData();
+            return objDal.getData();
         }
     }
 }
