@@ -11,16 +11,12 @@ namespace FactoryJournal
         /// </summary>
         public InterFaceFinance.IJournal Journal()
         {
-            Journals.clsJournal Journal = new Journals.clsJournal();
-
-            return Journal;
+            return new Journals.clsJournal();
         }
 
         public InterFaceFinance.ITransaction Transaction()
         {
-            Journals.clsTransaction Transaction = new Journals.clsTransaction();
-
-            return Transaction;
+            return new Journals.clsTransaction();
         }
     }
 }

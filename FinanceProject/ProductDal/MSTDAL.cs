@@ -22,13 +22,11 @@ namespace ProductDal
 
         public System.Data.SqlClient.SqlDataReader getData()
         {
-            SqlDataReader sr;
             SqlConnection cn = new SqlConnection(MyConnection);
             cn.Open();
             SqlCommand sc = new SqlCommand("Usp_mstgetData", cn);
             // The connection stays open for the returned reader; closing the reader closes it.
-            sr = sc.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
-            return sr;
+            return sc.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
         }
     }
 }

@@ -60,8 +60,7 @@ namespace ObjectDAL
         {
             Database objDatabase = DatabaseFactory.CreateDatabase("MyConnection");
             // The reader is returned still open; the caller owns it and must close it.
-            SqlDataReader dr = (SqlDataReader)objDatabase.ExecuteReader("Usp_getData");
-            return dr;
+            return (SqlDataReader)objDatabase.ExecuteReader("Usp_getData");
         }
     }
 }

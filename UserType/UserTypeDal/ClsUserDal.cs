@@ -22,12 +22,12 @@ namespace UserTypeDal
                 Database database = DatabaseFactory.CreateDatabase("MyConnection");
                 // Parameters are matched to Usp_Insert by position, so this order must follow the
                 // procedure's signature.
-                database.ExecuteNonQuery("Usp_Insert", new object[] { objUser.UserName });
+                database.ExecuteNonQuery("Usp_Insert", objUser.UserName);
             }
             else
             {
                 Database database = DatabaseFactory.CreateDatabase("MyConnection");
-                database.ExecuteNonQuery("Usp_Update", new object[] { objUser.Id, objUser.UserName });
+                database.ExecuteNonQuery("Usp_Update", objUser.Id, objUser.UserName);
             }
         }
 
@@ -35,7 +35,7 @@ namespace UserTypeDal
         {
             Database database = DatabaseFactory.CreateDatabase("MyConnection");
             SqlDataReader rd;
-            rd = (SqlDataReader)database.ExecuteReader("Usp_getDataById", new object[] { objUser.Id });
+            rd = (SqlDataReader)database.ExecuteReader("Usp_getDataById", objUser.Id);
             // With no matching row, objUser keeps its values.
             try
             {
@@ -54,14 +54,14 @@ namespace UserTypeDal
         public void Delete(Interfaces.IUser objUser)
         {
             Database database = DatabaseFactory.CreateDatabase("MyConnection");
-            database.ExecuteNonQuery("Usp_Delete", new object[] { objUser.Id });
+            database.ExecuteNonQuery("Usp_Delete", objUser.Id);
         }
 
         public SqlDataReader getData()
         {
             Database database = DatabaseFactory.CreateDatabase("MyConnection");
             // The caller owns the returned reader and must close it to release the connection.
-            return (SqlDataReader)database.ExecuteReader("Usp_getData", new object[0]);
+            return (SqlDataReader)database.ExecuteReader("Usp_getData");
         }
         #endregion
     }
