@@ -95,8 +95,7 @@ namespace Journals
         /// </summary>
         public bool ISFinancialYear(DateTime Jdate)
         {
-            bool value = false;
-            return value;
+            return false;
         }
 
         /// <summary>
@@ -207,7 +206,7 @@ namespace Journals
             // checked and validation carries on.
             if (dsFinancialYear.Tables[0].Rows.Count!=0)
             {
-                if (dsFinancialYear.Tables[0].Rows[0]["is_active"].ToString() == Convert.ToString("Y"))
+                if (dsFinancialYear.Tables[0].Rows[0]["is_active"].ToString() == "Y")
                  {                
                      // Both bounds are inclusive, so entries dated exactly on start_date or
                      // end_date pass.
