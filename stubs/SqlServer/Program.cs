@@ -216,17 +216,10 @@ namespace SqlServerStandIn
                 Done(DoneToken, 0, 0);
                 return;
             }
-            try
-            {
-                int affected;
-                Results(engine.Execute(text, new Dictionary<string, object>(), out affected), affected, DoneToken);
-                Done(DoneToken, 0, 0);
-            }
-            catch (SqliteException e)
-            {
-                Error(50000, 16, e.Message, "");
-                Done(DoneToken, Failed, 0);
-            }
+            // A failing batch ends in Run's handler, with the error and a failed status.
+            int affected;
+            Results(engine.Execute(text, new Dictionary<string, object>(), out affected), affected, DoneToken);
+            Done(DoneToken, 0, 0);
         }
 
         void DoRpc()
